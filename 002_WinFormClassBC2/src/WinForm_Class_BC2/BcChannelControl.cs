@@ -9,9 +9,6 @@ namespace WinForm_Class_BC2
 {
     public partial class BcChannelControl : UserControl
     {
-        private enum Model_VER { USUAL, DEMO };
-        private enum METHOD { TCP, COM };
-
         private void pic_Reset_Count_Click(object sender, EventArgs e)
         {
             DateTime et = DateTime.Now.AddMilliseconds(100.0);
@@ -32,7 +29,7 @@ namespace WinForm_Class_BC2
 
         private void lbl_System_Use_Click(object sender, EventArgs e)
         {
-            if (sr_Port.Status == Serial_Port.SerialPortStatus.Open ||
+            if (sr_Port.Status == Serial_Port.Serial.STATUS.Open ||
                 (mySock != null && mySock.Connected))
             {
                 Label lb = sender as Label;
@@ -51,7 +48,7 @@ namespace WinForm_Class_BC2
 
         private void lbl_Ope_Lock_Click(object sender, EventArgs e)
         {
-            if (sr_Port.Status == Serial_Port.SerialPortStatus.Open ||
+            if (sr_Port.Status == Serial_Port.Serial.STATUS.Open ||
                 (mySock != null && mySock.Connected))
             {
                 Label lb = sender as Label;
@@ -70,7 +67,7 @@ namespace WinForm_Class_BC2
 
         private void lbl_MouseEnter(object sender, EventArgs e)
         {
-            if (sr_Port.Status == Serial_Port.SerialPortStatus.Open ||
+            if (sr_Port.Status == Serial_Port.Serial.STATUS.Open ||
                 (mySock != null && mySock.Connected))
             {
                 Label lb = sender as Label;
@@ -110,7 +107,7 @@ namespace WinForm_Class_BC2
             for (int i = 0; i < lbl_Array.Length; i++) lbl_Array[i].BackColor = Color.White;
             lb.BackColor = Color.PeachPuff;
 
-            if (sr_Port.Status == Serial_Port.SerialPortStatus.Open ||
+            if (sr_Port.Status == Serial_Port.Serial.STATUS.Open ||
                 (mySock != null && mySock.Connected))
             {
                 switch (lb.Name)
@@ -438,7 +435,7 @@ namespace WinForm_Class_BC2
                                     case "Em": //エラー
                                         break;
                                     default:
-                                        if (comm_method == METHOD.TCP)
+                                        if (comm_method == METHOD.TCP_IP)
                                         {
                                             if (msg.IndexOf("Discon", 0) >= 0 || msg.IndexOf("lost", 0) >= 0)
                                             {
@@ -492,7 +489,7 @@ namespace WinForm_Class_BC2
                                 }
                             }
                         }
-                        if (comm_method == METHOD.TCP && tcp_flag) tmr_TCP_Check.Enabled = true;
+                        if (comm_method == METHOD.TCP_IP && tcp_flag) tmr_TCP_Check.Enabled = true;
                     }
                 }
                 catch (Exception ex)
@@ -544,7 +541,7 @@ namespace WinForm_Class_BC2
                 {
                     try
                     {
-                        FileName = Folder + "\\" + name + string.Format("{0:yyyy_MM_dd}.csv", DateTime.Today);
+                        FileName = Path.Combine(Folder, Path.GetFileName(name) + string.Format("{0:yyyy_MM_dd}.csv", DateTime.Today));
                         StreamWriter sw_New;
                         FileInfo fileInfo = new FileInfo(FileName);
                         if (fileInfo.Exists)
@@ -704,7 +701,7 @@ namespace WinForm_Class_BC2
 
         private void Send_Command_Message(string command)
         {
-            if (sr_Port.Status == Serial_Port.SerialPortStatus.Open)
+            if (sr_Port.Status == Serial_Port.Serial.STATUS.Open)
             {
                 sr_Port.Send(command);
             }

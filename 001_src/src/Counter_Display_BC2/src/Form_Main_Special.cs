@@ -244,7 +244,29 @@ namespace Counter_Display_BC2
                             {
                                 String[] sData;
                                 sData = msg.Split(':');
-                                OK_Response(end_p);
+                                if (IO_Manage[end_p].finish_flag)
+                                {
+                                    //This device is not being set
+                                }
+                                else if (msg.IndexOf("TYPE:", 0) == 0)
+                                {
+                                    if (frm_Main.Setting_Driver_Type == sData[1])
+                                    {
+                                        Send_Timer(end_p);
+                                    }
+                                    else
+                                    {
+                                        RES_INFO res_info = new RES_INFO();
+                                        res_info.no = end_p;
+                                        res_info.msg = Type_Err;
+                                        NG_Response(res_info);
+                                    }
+                                }
+                                else if (!IO_Manage[end_p].Ignore_Flag)
+                                {
+                                    IO_Manage[end_p].rcv_msg.Add(msg);
+                                    OK_Response(end_p);
+                                }
                                 break;
                             }
                             catch (Exception e)
@@ -427,7 +449,7 @@ namespace Counter_Display_BC2
 
             #region Setting of serial port information
             dGView1_Height = dGV_Result.Height;
-            if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL)
+            if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
             {
                 lbl_Sel_List.Text = "Selected Port";
                 lbl_Base_List.Text = "Port List";
@@ -508,13 +530,13 @@ namespace Counter_Display_BC2
         //======================================
         private void Form_Set_Special_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL && IO_Manage != null)
+            if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL && IO_Manage != null)
             {
                 //Terminate the serial port
                 for (int n = 0; n < IO_Manage.Length; n++)
                 {
                     IO_Manage[n].chk_timer.Enabled = false;
-                    if (IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.NORMAL)
+                    if (IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.Open)
                     {
                         IO_Manage[n].sr_port.Close_Proc();
                     }
@@ -889,20 +911,14 @@ namespace Counter_Display_BC2
             lst_Sel_Port.Items.Clear();
 
             //Select the COM port
-            ArrayList int_port = new ArrayList();
-            for (n = 0; n < sPorts.Length; n++)
-            {
-                int_port.Add(int.Parse(sPorts[n].Replace("COM", "")));
-            }
+            ArrayList int_port = new ArrayList(sPorts);
 
-            int_port.Sort();
+            int_port.Sort(new Port_Comparer());
 
             //Select existing COM ports
             for (n = 0; n < int_port.Count; n++)
             {
-                Int32 target = (Int32)int_port[n];
-
-                lst_COM_Port.Items.Add("COM" + target.ToString());
+                lst_COM_Port.Items.Add(int_port[n]);
             }
 
         }
@@ -1002,14 +1018,14 @@ namespace Counter_Display_BC2
 
                 ArrayList selected_port = new ArrayList();
 
-                if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL)
+                if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
                 {
                     #region Serial Method
 
                     //List after registered coordinate
                     for (n = 0; n < lst_Sel_Port.Items.Count; n++)
                     {
-                        selected_port.Add(int.Parse(lst_Sel_Port.Items[n].ToString().Replace("COM", "")));
+                        selected_port.Add(lst_Sel_Port.Items[n].ToString());
                     }
 
                     //Chosen COM port coordinates
@@ -1018,12 +1034,12 @@ namespace Counter_Display_BC2
                         int index = lst_Sel_Port.Items.IndexOf(item);
                         if (index < 0)
                         {
-                            selected_port.Add(int.Parse(item.Replace("COM", "")));
+                            selected_port.Add(item);
                         }
                     }
 
                     //Sorting the contents of the arraylist
-                    selected_port.Sort();
+                    selected_port.Sort(new Port_Comparer());
                     #endregion
                 }
                 else
@@ -1054,14 +1070,7 @@ namespace Counter_Display_BC2
                 lst_Sel_Port.Items.Clear();
                 for (n = 0; n < selected_port.Count; n++)
                 {
-                    if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL)
-                    {
-                        lst_Sel_Port.Items.Add("COM" + (selected_port[n]).ToString());
-                    }
-                    else
-                    {
-                        lst_Sel_Port.Items.Add(selected_port[n]);
-                    }
+                    lst_Sel_Port.Items.Add(selected_port[n]);
                 }
                 #endregion
 
@@ -1334,7 +1343,7 @@ namespace Counter_Display_BC2
                 IO_Manage[n].rcv_msg = new ArrayList(); 
                 #endregion
 
-                if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL)
+                if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
                 {
                     #region Serial port settings and open
 
@@ -1352,11 +1361,11 @@ namespace Counter_Display_BC2
                     IO_Manage[n].Port_Name = sPort_name;
 
                     //Read buffer clear
-                    IO_Manage[n].sr_port.Buf_Clear(false);
+                    IO_Manage[n].sr_port.Buf_Clear();
 
                     //Open serial port
                     bool res = IO_Manage[n].sr_port.Open_Proc
-                        (sPort_name, 38400, Serial_Port.Serial.PARITY.NO_PARITY);
+                        (sPort_name, 38400, Serial_Port.Serial.PARITY.None);
 
                     //Sent to the control device if the serial port is successfully opened
                     if (res)
@@ -1364,7 +1373,7 @@ namespace Counter_Display_BC2
                         IO_Manage[n].finish_flag = false;
 
                         //Processing when the status of serial port is normal
-                        if (IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.NORMAL)
+                        if (IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.Open)
                         {
                             //Message sent
                             if (IO_Manage[n].sr_port.Send(sTxt))
@@ -2298,8 +2307,8 @@ namespace Counter_Display_BC2
 
                 IO_Manage[num].Ignore_Flag = true;
                 IO_Manage[num].finish_flag = true;
-                if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL
-                    && IO_Manage[num].sr_port.Status == Serial_Port.Serial.STATUS.NORMAL)
+                if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL
+                    && IO_Manage[num].sr_port.Status == Serial_Port.Serial.STATUS.Open)
                 {
                     IO_Manage[num].sr_port.Close_Proc();
                 }
@@ -2309,7 +2318,7 @@ namespace Counter_Display_BC2
             {
                 #region Display of report at rear time
                 string msg;
-                if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL)
+                if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
                 {
                     IO_Manage[0].sr_port.Close_Proc(); 
                     msg = "No response from " + IO_Manage[0].Port_Name + " port.";
@@ -2427,7 +2436,7 @@ namespace Counter_Display_BC2
 
             string stm = Set_Command[IO_Manage[n].send_p].ToString();
 
-            if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL)
+            if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
             {
                 #region Serial data sending process
 
@@ -2466,7 +2475,7 @@ namespace Counter_Display_BC2
 
             IO_Manage[n].chk_timer.Enabled = false;
 
-            while (IO_Manage[n].rcv_msg.Count > 0)
+            while (IO_Manage[n].rcv_msg.Count > 0 && !IO_Manage[n].Ignore_Flag)
             {
                 if (!IO_Manage[n].Ignore_Flag)
                 {
@@ -2498,8 +2507,8 @@ namespace Counter_Display_BC2
                             IO_Manage[n].Ignore_Flag = true;
                             IO_Manage[n].finish_flag = true; 
 
-                            if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL
-                                && IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.NORMAL)
+                            if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL
+                                && IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.Open)
                             {
                                 IO_Manage[n].sr_port.Close_Proc();
                             }
@@ -2514,8 +2523,8 @@ namespace Counter_Display_BC2
 
                             #region In case of serial method
 
-                            if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL
-                                && IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.NORMAL)
+                            if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL
+                                && IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.Open)
                             {
                                 if (IO_Manage[n].sr_port.Send(stm))
                                 {
@@ -2555,7 +2564,7 @@ namespace Counter_Display_BC2
                             stm = Set_Command[IO_Manage[n].send_p].ToString();
                             IO_Manage[n].send_msg = stm;
 
-                            if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL)
+                            if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
                             {
                                 #region In case of serial method
 
@@ -2614,8 +2623,8 @@ namespace Counter_Display_BC2
             Cur_Cell_ReLease(dGV_Result);
             dGV_Result.Refresh();
 
-            if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL
-                && IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.NORMAL)
+            if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL
+                && IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.Open)
             {
                 IO_Manage[n].sr_port.Close_Proc();
             }
@@ -2729,7 +2738,7 @@ namespace Counter_Display_BC2
                     {
                         //Output next command
                         string str2 = string.Format("Sa:{0:0}", col_idx);
-                        if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL)
+                        if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
                         {
                             if (IO_Manage[0].sr_port.Send(str2) == false)
                             {
@@ -2749,7 +2758,7 @@ namespace Counter_Display_BC2
                     {
                         //Display screen treatment(This method is special because "btn_Read" is already disabled)
                         string str2 = string.Format("Sa:{0:0}", Start_Pattern);
-                        if (frm_Main.Comm_Method == cls_USR_CTRL.METHOD.SERIAL)
+                        if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
                         {
                             if (IO_Manage[0].sr_port.Send(str2))
                             {
@@ -2793,5 +2802,21 @@ namespace Counter_Display_BC2
             IO_Manage[n].chk_timer.Enabled = true;
         }
 
+        /// <summary>
+        /// Port name order (COM names in numeric order, other names as they are)
+        /// </summary>
+        private class Port_Comparer : IComparer
+        {
+            public int Compare(object x, object y)
+            {
+                string a = x.ToString();
+                string b = y.ToString();
+                if (a.StartsWith("COM") && b.StartsWith("COM") && a.Length != b.Length)
+                {
+                    return a.Length - b.Length;
+                }
+                return string.CompareOrdinal(a, b);
+            }
+        }
     }
 }

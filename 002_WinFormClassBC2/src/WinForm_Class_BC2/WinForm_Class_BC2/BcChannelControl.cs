@@ -25,7 +25,6 @@ namespace WinForm_Class_BC2
             NORMAL,
             DEMO
         }
-        private delegate void Message_String_Delegate(string data);
         private delegate void Message_Byte_Delegate(byte[] data);
     }
 }
