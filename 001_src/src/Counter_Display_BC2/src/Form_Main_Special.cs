@@ -2264,7 +2264,6 @@ namespace Counter_Display_BC2
             dGView.AllowUserToDeleteRows = false;   
             dGView.AllowUserToResizeColumns = false;
             dGView.AllowUserToResizeRows = false;
-            dGView.FirstDisplayedCell = null;
             #endregion
 
             return n + 1;
