@@ -1094,12 +1094,14 @@ namespace Counter_Display_BC2
                     {
                         Disp_Dt.Columns.RemoveAt(n);
                     }
+                    Grid_ReBind();
 
                     /*Table Column Add*/
                     for (n = 0; n < lst_Sel_Port.Items.Count; n++)
                     {
                         disp_title = lst_Sel_Port.Items[n].ToString();
                         Disp_Dt.Columns.Add(disp_title);
+                        Grid_ReBind();
 
                         dGV_Result.Columns[n + 2].Width = 65;
                         Cur_Cell_ReLease(dGV_Result);
@@ -1196,6 +1198,7 @@ namespace Counter_Display_BC2
                     if (Disp_Dt.Columns[m].ColumnName == Del_Item)
                     {
                         Disp_Dt.Columns.RemoveAt(m);
+                        Grid_ReBind();
                         Cur_Cell_ReLease(dGV_Result);
                         break;
                     }
@@ -2193,6 +2196,20 @@ namespace Counter_Display_BC2
             else
             {
                 dGV_Result.Height = dGView1_Height;
+            }
+        }
+
+        //======================================
+        //  Grid_ReBind()
+        //    Mono's grid does not follow the columns of its table
+        //======================================
+        private void Grid_ReBind()
+        {
+            if (dGV_Result.Columns.Count != Disp_Dt.Columns.Count)
+            {
+                dGV_Result.DataMember = "";
+                dGV_Result.DataMember = Disp_Dt.TableName;
+                Grid_Display(dGV_Result, Disp_Width, Disp_Position, Disp_Term, Display_Name);
             }
         }
 
