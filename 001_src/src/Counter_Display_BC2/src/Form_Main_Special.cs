@@ -1405,6 +1405,7 @@ namespace Counter_Display_BC2
                     p = int.Parse(lst_Sel_Port.Items[n].ToString().Replace("Dev_", "")) - 1;
                     IO_Manage[n].sock = tcpip_info[p].sock;
                     IO_Manage[n].dev_no = lst_Sel_Port.Items[n].ToString();
+                    IO_Manage[n].finish_flag = false;
 
                     //Message sent
                     TCP_Send_Message(n, sTxt);
@@ -2451,12 +2452,12 @@ namespace Counter_Display_BC2
             }
 
             string stm = Set_Command[IO_Manage[n].send_p].ToString();
+            IO_Manage[n].send_msg = stm; 
 
             if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
             {
                 #region Serial data sending process
 
-                IO_Manage[n].send_msg = stm; 
 
                 if (IO_Manage[n].sr_port.Send(stm))
                 {
