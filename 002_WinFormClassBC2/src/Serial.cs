@@ -332,6 +332,8 @@ namespace Serial_Port
                 try
                 {
                     r_num = serialPort.Read(data, 0, data.Length);      // 受信用データバッファにバイトデータ取得
+                    if (r_num == 0)
+                        throw new IOException();    // Mono: a lost port reads 0 bytes instead of failing
                     if (!rcv_byte_flag)             // 改行ごとの処理
                     {
                         for (n = 0; n < r_num; n++)
