@@ -144,6 +144,7 @@ static class Ui
     public static Process Link(int n, int port)
     {
         var script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/serial_link.sh"));
+        File.Delete("/dev/ttyS" + n);
         var p = Process.Start(new ProcessStartInfo("sh", script + " " + n + " " + port) { UseShellExecute = false });
         Until(() => File.Exists("/dev/ttyS" + n));
         return p;
@@ -151,7 +152,8 @@ static class Ui
 
     public static void Kill(Process p)
     {
-        try { p.Kill(); } catch (InvalidOperationException) { }
+        // SIGTERM, so that socat removes its link
+        Process.Start("kill", p.Id.ToString()).WaitForExit();
         p.WaitForExit(2000);
     }
 }

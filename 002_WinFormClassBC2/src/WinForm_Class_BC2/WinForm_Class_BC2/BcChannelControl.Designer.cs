@@ -152,6 +152,7 @@ namespace WinForm_Class_BC2
 			// 
 			// toolStrip1
 			// 
+			this.toolStrip1.AutoSize = false;
 			this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Left;
 			this.toolStrip1.Font = new System.Drawing.Font("メイリオ", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
@@ -170,9 +171,8 @@ namespace WinForm_Class_BC2
 			// 
 			// tsl_Data
 			// 
-			this.tsl_Data.AutoSize = false;
 			this.tsl_Data.Name = "tsl_Data";
-			this.tsl_Data.Size = new System.Drawing.Size(56, 40);
+			this.tsl_Data.Size = new System.Drawing.Size(56, 19);
 			this.tsl_Data.Text = "Data";
 			this.tsl_Data.Click += new System.EventHandler(this.tsl_Data_Click);
 			// 
@@ -183,9 +183,8 @@ namespace WinForm_Class_BC2
 			// 
 			// tsl_Connect
 			// 
-			this.tsl_Connect.AutoSize = false;
 			this.tsl_Connect.Name = "tsl_Connect";
-			this.tsl_Connect.Size = new System.Drawing.Size(56, 40);
+			this.tsl_Connect.Size = new System.Drawing.Size(56, 19);
 			this.tsl_Connect.Text = "Connect";
 			this.tsl_Connect.Click += new System.EventHandler(this.tsl_Connect_Click);
 			// 
@@ -725,7 +724,7 @@ namespace WinForm_Class_BC2
 			this.lbl_Lever_Ope.Name = "lbl_Lever_Ope";
 			this.lbl_Lever_Ope.Size = new System.Drawing.Size(56, 18);
 			this.lbl_Lever_Ope.TabIndex = 5;
-			this.lbl_Lever_Ope.Text = "Lever ope.";
+			this.lbl_Lever_Ope.Text = "Operate";
 			this.lbl_Lever_Ope.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// pic_Lever
