@@ -1073,19 +1073,17 @@ namespace WinForm_Class_BC2
 		{
 			this.InitializeComponent();
 			ArrayList controls = new ArrayList(this.Controls);
+			ArrayList fonts = new ArrayList();
 			for (int i = 0; i < controls.Count; i++)
 			{
 				controls.AddRange(((Control)controls[i]).Controls);
-			}
-			Font[] fonts = new Font[controls.Count];
-			for (int i = 0; i < controls.Count; i++)
-			{
-				fonts[i] = ((Control)controls[i]).Font;
+				fonts.Add(((Control)controls[i]).Font);
 			}
 			this.Scale(new SizeF(1.5F, 1.5F));
 			for (int i = 0; i < controls.Count; i++)
 			{
-				((Control)controls[i]).Font = new Font(fonts[i].FontFamily, fonts[i].Size * 1.5F, fonts[i].Style);
+				Font font = (Font)fonts[i];
+				((Control)controls[i]).Font = new Font(font.FontFamily, font.Size * 1.5F, font.Style);
 			}
 		}
 
