@@ -108,11 +108,14 @@ public class DialogTests
         Assert.Equal(new[] { "/dev/ttyS5", "COM2", "COM10" }, selected.Items.Cast<string>());
         Assert.Equal(new[] { "No", "Term", "/dev/ttyS5", "COM2", "COM10" },
             Ui.Get<DataTable>(dialog, "Disp_Dt").Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+        var grid = Ui.Get<DataGridView>(dialog, "dGV_Result");
+        Assert.Equal(new[] { 65, 65, 65 }, grid.Columns.Cast<DataGridViewColumn>().Skip(2).Select(c => c.Width));
 
         selected.SetSelected(1, true);
         Ui.Click(dialog, "btn_Release_Click");
         Assert.Equal(new[] { "/dev/ttyS5", "COM10" }, selected.Items.Cast<string>());
         Assert.Equal(4, Ui.Get<DataTable>(dialog, "Disp_Dt").Columns.Count);
+        Assert.Equal(new[] { 65, 65 }, grid.Columns.Cast<DataGridViewColumn>().Skip(2).Select(c => c.Width));
         dialog.Close();
         main.Close();
     }

@@ -2211,6 +2211,10 @@ namespace Counter_Display_BC2
                 dGV_Result.DataMember = "";
                 dGV_Result.DataMember = Disp_Dt.TableName;
                 Grid_Display(dGV_Result, Disp_Width, Disp_Position, Disp_Term, Display_Name);
+                for (int n = 2; n < dGV_Result.Columns.Count; n++)
+                {
+                    dGV_Result.Columns[n].Width = 65;
+                }
             }
         }
 
