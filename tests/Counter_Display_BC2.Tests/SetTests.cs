@@ -1,6 +1,9 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using Counter_Display_BC2;
 using Xunit;
@@ -31,26 +34,48 @@ public class SetTests
         return Ui.Get<DataTable>(dialog, "Disp_Dt");
     }
 
+    /// <summary>A Timer driver that answers every setting command with a code it was not asked for, or drops the line at QT</summary>
+    static int Odd_Driver(bool drop)
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        new Thread(() =>
+        {
+            var client = listener.AcceptTcpClient();
+            var reader = new StreamReader(client.GetStream());
+            string line;
+            while ((line = reader.ReadLine()) != null && !(drop && line == "QT"))
+            {
+                var answer = System.Text.Encoding.ASCII.GetBytes(line == "INIT" || line == "QT" ? "TYPE:Timer\n" : line != "" ? "AX:0\n" : "");
+                client.GetStream().Write(answer, 0, answer.Length);
+            }
+            client.Close();
+        }) { IsBackground = true }.Start();
+        return ((IPEndPoint)listener.LocalEndpoint).Port;
+    }
+
     static string[] Column(DataTable table, int col)
     {
         return table.Rows.Cast<DataRow>().Select(r => r[col].ToString()).ToArray();
     }
 
     [Fact]
-    public void Set_over_LAN_ends_OK_on_every_row_and_a_driver_of_the_other_type_gives_Type_Err()
+    public void Set_over_LAN_ends_OK_on_every_row_a_driver_of_the_other_type_gives_Type_Err_and_an_odd_answer_or_a_lost_line_NG()
     {
         var d1 = Ui.Driver("Timer");
         var d2 = Ui.Driver("Timer");
         var d3 = Ui.Driver("Pulse");
-        var main = Ui.Main(Ui.Dir(), "Comm_Method=TCP_IP", "Device=127.0.0.1:" + d1.Port, "Device=localhost:" + d2.Port, "Device=127.0.0.1:" + d3.Port);
+        var main = Ui.Main(Ui.Dir(), "Comm_Method=TCP_IP", "Device=127.0.0.1:" + d1.Port, "Device=localhost:" + d2.Port, "Device=127.0.0.1:" + d3.Port, "Device=127.0.0.1:" + Odd_Driver(false), "Device=127.0.0.1:" + Odd_Driver(true));
         Ui.Until(() => Ui.Channels(main).All(c => Ui.Get<bool>(c, "tcp_flag")));
         var dialog = Ui.Dialog(main);
-        Ui.Until(() => Ui.Get<ListBox>(dialog, "lst_COM_Port").Items.Count == 3);
+        Ui.Until(() => Ui.Get<ListBox>(dialog, "lst_COM_Port").Items.Count == 5);
 
-        var result = Set(main, dialog, "Dev_1", "Dev_2", "Dev_3");
+        var result = Set(main, dialog, "Dev_1", "Dev_2", "Dev_3", "Dev_4", "Dev_5");
         Assert.All(Column(result, 2), v => Assert.Equal("OK", v));
         Assert.All(Column(result, 3), v => Assert.Equal("OK", v));
         Assert.Equal("Type Err.", Column(result, 4)[0]);
+        Assert.Equal("NG", Column(result, 5)[0]);
+        Assert.Equal("NG", Column(result, 6)[0]);
         Assert.Equal("An:09", d2.Answer("Qn")[0]);
         Assert.Equal("Ac:45", d1.Answer("Qc")[0]);
         Assert.Equal("An:5", d3.Answer("Qn")[0]);

@@ -324,8 +324,9 @@ namespace Counter_Display_BC2
                 lst_COM_Port.Items.Remove(item);
             }
 
+            //While a Set runs the device stays selected: its timer shows it NG
             index = lst_Sel_Port.Items.IndexOf(item);
-            if (index >= 0)
+            if (index >= 0 && lst_Sel_Port.Enabled)
             {
                 lst_Sel_Port.SelectedItem = item;
                 btn_Release_Click(btn_Release, new EventArgs());
@@ -530,13 +531,14 @@ namespace Counter_Display_BC2
         //======================================
         private void Form_Set_Special_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL && IO_Manage != null)
+            if (IO_Manage != null)
             {
-                //Terminate the serial port
+                //Release the timers and terminate the serial port
                 for (int n = 0; n < IO_Manage.Length; n++)
                 {
-                    IO_Manage[n].chk_timer.Enabled = false;
-                    if (IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.Open)
+                    IO_Manage[n].chk_timer.Dispose();
+                    if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL
+                        && IO_Manage[n].sr_port.Status == Serial_Port.Serial.STATUS.Open)
                     {
                         IO_Manage[n].sr_port.Close_Proc();
                     }
@@ -686,15 +688,20 @@ namespace Counter_Display_BC2
 
                 if (line.IndexOf("//", 0) >= 0)
                 {
-                    //Header line of each model column
+                    //Header line of each model column (the lines under any other comment are skipped)
                     items = line.Split(' ');
-                    col = int.Parse(items[2]) + 1;
+                    if (items.Length < 3 || !int.TryParse(items[2], out col) || col < 1 || col > dGV_Set.Columns.Count - 2)
+                    {
+                        col = -1;
+                        continue;
+                    }
+                    col = col + 1;
                     for (n = 0; n < dGV_Set.Rows.Count; n++)
                     {
                         dGV_Set[col, n].Value = "";
                     }
                 }
-                else
+                else if (col >= 0)
                 {
                     items = line.Split('=');
                     for (m = 0; m < dGV_Set.Rows.Count; m++)
@@ -2618,6 +2625,8 @@ namespace Counter_Display_BC2
                     else
                     {
                         #region NG
+                        res_info.no = n;
+                        res_info.msg = NG_Msg;
                         NG_Response(res_info);
                         #endregion
                     }
@@ -2815,11 +2824,19 @@ namespace Counter_Display_BC2
         /// </summary>
         private void TCP_Send_Message(int n, string msg)
         {
-            NetworkStream ns = new NetworkStream(IO_Manage[n].sock);
-            byte[] binary = new byte[1024];
-            binary = frm_Main.tcp_enc.GetBytes(msg + "\n");
-            ns.Write(binary, 0, binary.Length);
-            ns.Flush();
+            try
+            {
+                NetworkStream ns = new NetworkStream(IO_Manage[n].sock);
+                byte[] binary = new byte[1024];
+                binary = frm_Main.tcp_enc.GetBytes(msg + "\n");
+                ns.Write(binary, 0, binary.Length);
+                ns.Flush();
+            }
+            catch (Exception e)
+            {
+                //A lost device is shown NG when its timer runs out
+                Console.WriteLine(e.Message);
+            }
             IO_Manage[n].chk_timer.Enabled = true;
         }
 
