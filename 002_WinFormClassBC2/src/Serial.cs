@@ -181,7 +181,7 @@ namespace Serial_Port
         public string New_Line
         {
             get { return (new_Line); }
-            set { new_Line = value; }
+            set { new_Line = value; newline = value[value.Length - 1]; }   // 受信は改行コードの最後の文字で区切る
         }
         /// <summary>
         /// 文字コードプロパティ（R/W）
@@ -291,9 +291,10 @@ namespace Serial_Port
                 catch { };
             }
 
-            if (SR_Thread != null)
+            Thread sr_thread = SR_Thread;                   // 受信用スレッドが SR_Thread を null にしても止められるように
+            if (sr_thread != null)
             {
-                SR_Thread.Abort();      // 受信用スレッドの強制終了
+                sr_thread.Abort();      // 受信用スレッドの強制終了
                 SR_Thread = null;
             }
         }
@@ -309,7 +310,7 @@ namespace Serial_Port
             int wrt_pnt;
 
             wrt_pnt = write_p;
-            while (read_p != wrt_pnt && num < buf_size)
+            while (read_p != wrt_pnt && num < buf_size - 1)     // 終端の 0 の分を残す
             {
                 data[num++] = Rcv_Msg[read_p];
                 read_p = (read_p + 1) % Rcv_Msg.Length;
@@ -343,7 +344,7 @@ namespace Serial_Port
                             if (c == newline)
                             {
                                 Rcv_Msg[write_p] = 0;
-                                message = System.Text.Encoding.Default.GetString(Rcv_Msg).Replace("\0", "");
+                                message = (char_set == CHAR_SET.ASCII ? Encoding.ASCII : char_set == CHAR_SET.UTF_8 ? Encoding.UTF8 : Encoding.Default).GetString(Rcv_Msg).Replace("\0", "");
                                 if (message != "")
                                     Receive_Message(message);       // 親に受信文字列を通知
                                 write_p = 0;

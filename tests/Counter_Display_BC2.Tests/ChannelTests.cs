@@ -28,6 +28,7 @@ public class ChannelTests
         var port = C<ComboBox>(channel, "cmb_Port");
         Ui.Until(() => port.Items.Contains("/dev/ttyS92"));
         port.SelectedItem = "/dev/ttyS92";
+        C<ComboBox>(channel, "cmb_Command").Text = "Sn:7";
         Ui.Click(channel, "btn_Open_Click");
 
         Ui.Until(() => C<Label>(channel, "lbl_Ignore_Time").Text != "");
@@ -36,6 +37,10 @@ public class ChannelTests
         Assert.Equal(new[] { "On", "5", "0.30 s/0.80 s", "1.0 s", "0.4 s", "03", "3", "UnLock", "0.0 s" },
             C<Label[]>(channel, "lbl_Array").Select(l => l.Text));
         Assert.Equal("±5%", C<ComboBox>(channel, "cmb_Rate").Text);
+
+        // a command typed before Connect is sent as it stands
+        Ui.Click(channel, "btn_Send_Click");
+        Ui.Until(() => C<Label>(channel, "lbl_Base_Count").Text == "7");
 
         driver.Play("D:5,1234");
         Ui.Until(() => C<Label>(channel, "lbl_Result").Text == "Pass");
@@ -165,6 +170,8 @@ public class ChannelTests
         command.Text = "SC:0.20";
         Ui.Click(channel, "btn_Send_Click");
         Assert.Contains("maximum value must be greater", Ui.Box("maximum value"));
+        command.Text = "Sc:-";
+        Assert.False(C<Button>(channel, "btn_Send").Enabled);
         command.Text = "SC:0.95";
         Ui.Click(channel, "btn_Send_Click");
         Ui.Until(() => C<Label>(channel, "lbl_Count_Timer").Text == "0.30 s/0.95 s");

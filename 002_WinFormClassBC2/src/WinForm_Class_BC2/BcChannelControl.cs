@@ -116,6 +116,8 @@ namespace WinForm_Class_BC2
                         cmb_Command.Text = lb.Tag.ToString() + ms;
                         break;
                     case "lbl_Count_Timer":
+                        if (ms.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Length < 2)
+                            return;     //The driver has not reported its range yet
                         string[] cm_tm = ms.Replace("s", "").Trim().Split('/');
                         if (driver_type == "Timer")
                         {
@@ -632,6 +634,7 @@ namespace WinForm_Class_BC2
                 Pen pen = new Pen(Color.Red, si * 2 / 3);
                 g.DrawLine(pen, p1, p2);
                 g.DrawLine(pen, p1.X, p2.Y, p2.X, p1.Y);
+                pen.Dispose();
             }
             else
             {
@@ -652,6 +655,8 @@ namespace WinForm_Class_BC2
             LinearGradientBrush lgb2 = new LinearGradientBrush(p1, p2, clr1, clr2);
             lgb2.GammaCorrection = true;
             g.FillEllipse(lgb2, p3.X, p3.Y, p4.X, p4.Y);
+            lgb1.Dispose();
+            lgb2.Dispose();
         }
 
         private void txt_Dummy_KeyPress(object sender, KeyPressEventArgs e)
@@ -695,8 +700,7 @@ namespace WinForm_Class_BC2
             lbl_Lever.Left = pic_Lever.Left + pic_Lever.Width / 2 - lbl_Lever.Width / 2;
             lbl_Torque.Left = pic_Torque.Left + pic_Torque.Width / 2 - lbl_Torque.Width / 2;
             lbl_Reset.Left = pic_Reset.Left + pic_Reset.Width / 2 - lbl_Reset.Width / 2;
-            lbl_Result.BackColor = Color.White;
-            lbl_Result.ForeColor = lbl_Result.BackColor;
+            lbl_Result.ForeColor = Color.White;
         }
 
         private void Send_Command_Message(string command)
@@ -747,7 +751,10 @@ namespace WinForm_Class_BC2
                     Pen pen = new Pen(Color.Red, sz * 2 / 3);
                     g.DrawLine(pen, p1, p2);
                     g.DrawLine(pen, p1.X, p2.Y, p2.X, p1.Y);
+                    pen.Dispose();
                 }
+                fnt.Dispose();
+                frt.Dispose();
             }
             catch (Exception ex)
             {

@@ -1604,8 +1604,7 @@ namespace WinForm_Class_BC2
 							this.btn_Clear_Click(sender, e);
 							if (this.cmb_Command.Text != "")
 							{
-								this.btn_Send.Enabled = true;
-								this.btn_Send.BackColor = Color.SandyBrown;
+								this.cmb_Command_TextChanged(this.cmb_Command, e);
 							}
 							this.cmb_Set_Index.Enabled = true;
 							this.cmb_Port.Enabled = false;
@@ -1748,17 +1747,23 @@ namespace WinForm_Class_BC2
 				if (parts[0] == "Sc" || parts[0] == "SC")
 				{
 					this.lbl_Array[2].Tag = parts[0] + ":";
-					if (parts.Length > 1 && parts[1] != "")
+					float value;
+					if (parts.Length > 1 && float.TryParse(parts[1], out value))
 					{
 						if (this.driver_type == "Timer")
 						{
-							parts[1] = string.Format("{0:0.00}", float.Parse(parts[1]));
+							parts[1] = string.Format("{0:0.00}", value);
 						}
 						else
 						{
-							parts[1] = string.Format("{0:000}", float.Parse(parts[1]));
+							parts[1] = string.Format("{0:000}", value);
 						}
 						this.Set_Command = parts[0] + ":" + parts[1];
+					}
+					else
+					{
+						this.btn_Send.Enabled = false;
+						this.btn_Send.BackColor = Color.PeachPuff;
 					}
 					return;
 				}
@@ -1826,7 +1831,7 @@ namespace WinForm_Class_BC2
 			float maximum;
 			bool valid = true;
 			this.txt_Dummy.Focus();
-			if (this.Set_Command.IndexOf("Sc:", 0) >= 0 || this.Set_Command.IndexOf("SC:", 0) >= 0)
+			if ((this.Set_Command.IndexOf("Sc:", 0) >= 0 || this.Set_Command.IndexOf("SC:", 0) >= 0) && this.lbl_Count_Timer.Text.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Length == 2)
 			{
 				if (this.Set_Command.IndexOf("Sc:", 0) >= 0)
 				{
