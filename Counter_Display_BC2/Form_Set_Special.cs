@@ -133,8 +133,8 @@ namespace Counter_Display_BC2
         private DataSet Disp_Ds;
         private DataTable Set_Dt; 
         private DataTable Disp_Dt;
-        private int dGView1_Width;
-        private int dGView1_Height;
+        private int dGV_Result_Width;
+        private int dGV_Result_Height;
 
         private int Select_Col; 
 
@@ -342,7 +342,7 @@ namespace Counter_Display_BC2
         //======================================
         private void Form_Setting_Load(object sender, EventArgs e)
         {
-            dGView1_Width = dGV_Result.Width;
+            dGV_Result_Width = dGV_Result.Width;
 
             frm_Main = (Form_Main)Owner;
             stb_Guide_Msg.Text = "";
@@ -449,7 +449,7 @@ namespace Counter_Display_BC2
             Grid_List();
 
             #region Setting of serial port information
-            dGView1_Height = dGV_Result.Height;
+            dGV_Result_Height = dGV_Result.Height;
             if (frm_Main.Comm_Method == BcChannelControl.METHOD.SERIAL)
             {
                 lbl_Sel_List.Text = "Selected Port";
@@ -918,14 +918,14 @@ namespace Counter_Display_BC2
             lst_Sel_Port.Items.Clear();
 
             //Select the COM port
-            ArrayList int_port = new ArrayList(sPorts);
+            ArrayList sorted_port = new ArrayList(sPorts);
 
-            int_port.Sort(new Port_Comparer());
+            sorted_port.Sort(new Port_Comparer());
 
             //Select existing COM ports
-            for (n = 0; n < int_port.Count; n++)
+            for (n = 0; n < sorted_port.Count; n++)
             {
-                lst_COM_Port.Items.Add(int_port[n]);
+                lst_COM_Port.Items.Add(sorted_port[n]);
             }
 
         }
@@ -1225,14 +1225,14 @@ namespace Counter_Display_BC2
 
             dGV_Result.Refresh();
             dGV_Result.Width = 203 + (Disp_Dt.Columns.Count - 2) * 65;
-            if (dGV_Result.Width > dGView1_Width)
+            if (dGV_Result.Width > dGV_Result_Width)
             {
-                dGV_Result.Width = dGView1_Width;
+                dGV_Result.Width = dGV_Result_Width;
                 dGV_Result.Height += 18;
             }
             else
             {
-                dGV_Result.Height = dGView1_Height;
+                dGV_Result.Height = dGV_Result_Height;
             }
 
             Cur_Cell_ReLease(dGV_Result);
@@ -2203,7 +2203,7 @@ namespace Counter_Display_BC2
             }
             else
             {
-                dGV_Result.Height = dGView1_Height;
+                dGV_Result.Height = dGV_Result_Height;
             }
         }
 

@@ -1034,7 +1034,7 @@ namespace WinForm_Class_BC2
 			this.Controls.Add(this.toolStrip1);
 			this.Name = "BcChannelControl";
 			this.Size = new System.Drawing.Size(356, 464);
-			this.Load += new System.EventHandler(this.UserControl2_Load);
+			this.Load += new System.EventHandler(this.BcChannelControl_Load);
 			this.pnl_Base.ResumeLayout(false);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
@@ -1388,7 +1388,7 @@ namespace WinForm_Class_BC2
 			}
 		}
 
-		private void UserControl2_Load(object sender, EventArgs e)
+		private void BcChannelControl_Load(object sender, EventArgs e)
 		{
 			if (this.comm_method == BcChannelControl.METHOD.SERIAL)
 			{
