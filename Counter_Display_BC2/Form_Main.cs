@@ -244,7 +244,7 @@ namespace Counter_Display_BC2
 
         private void Channel_Aborted(object sender, string portname)
         {
-            this.BeginInvoke(new Port_Abort_Delegate(Port_Abort_Proc), (BcChannelControl)sender, portname);
+            this.BeginInvoke(new Port_Abort_Delegate(Port_Abort_Proc), sender, portname);
         }
 
         private void Port_Abort_Proc(BcChannelControl channel, string portname)

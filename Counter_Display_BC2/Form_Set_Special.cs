@@ -1585,7 +1585,7 @@ namespace Counter_Display_BC2
                                 case "10":
                                 case "15":
                                 case "20":
-                                    Set_Dt.Rows[n][m] = str.ToString();
+                                    Set_Dt.Rows[n][m] = str;
                                     break;
                                 default:
                                     Set_Dt.Rows[n][m] = "";
@@ -1798,8 +1798,6 @@ namespace Counter_Display_BC2
         //======================================
         private void dGV_Set_KeyDown(object sender, KeyEventArgs e)
         {
-            DataGridView disp_grid = (DataGridView)sender;
-
             if (Sel_Row >= 0 && Sel_Col > 0)
             {
                 switch (e.KeyCode)
@@ -2020,29 +2018,28 @@ namespace Counter_Display_BC2
         private void MakeUp_SendCommand()
         {
             string stm;
-            DataGridView sample = dGV_Set;
 
             Set_Command = new ArrayList();
 
-            if (Select_Col < sample.Columns.Count)
+            if (Select_Col < dGV_Set.Columns.Count)
             {
                 int n = 0;
 
-                for (n = 0; n < sample.Rows.Count; n++)
+                for (n = 0; n < dGV_Set.Rows.Count; n++)
                 {
-                    if (sample[Select_Col, n].Value.ToString() == "")
+                    if (dGV_Set[Select_Col, n].Value.ToString() == "")
                     {
                         break;
                     }
                 }
-                Cur_Cell_ReLease(sample);
+                Cur_Cell_ReLease(dGV_Set);
 
-                if (n == sample.Rows.Count)
+                if (n == dGV_Set.Rows.Count)
                 {
-                    stm = sample[Select_Col, 0].Value.ToString();
+                    stm = dGV_Set[Select_Col, 0].Value.ToString();
                     Set_Command.Add(string.Format("SR:{0:0}", int.Parse(stm)));
 
-                    stm = sample[Select_Col, 1].Value.ToString();
+                    stm = dGV_Set[Select_Col, 1].Value.ToString();
                     if (stm == @"On")
                     {
                         Set_Command.Add("SP:0");
@@ -2052,28 +2049,28 @@ namespace Counter_Display_BC2
                         Set_Command.Add("SP:1");
                     }
 
-                    stm = sample[Select_Col, 2].Value.ToString();
+                    stm = dGV_Set[Select_Col, 2].Value.ToString();
                     Set_Command.Add(string.Format("Sn:{0:00}", int.Parse(stm)));
 
-                    stm = sample[Select_Col, 3].Value.ToString().Replace(".", "").Replace("s", "").Trim();
+                    stm = dGV_Set[Select_Col, 3].Value.ToString().Replace(".", "").Replace("s", "").Trim();
                     Set_Command.Add(string.Format("Sc:{0:00}", int.Parse(stm)));
 
-                    stm = sample[Select_Col, 4].Value.ToString().Replace(".", "").Replace("s", "").Trim();
+                    stm = dGV_Set[Select_Col, 4].Value.ToString().Replace(".", "").Replace("s", "").Trim();
                     Set_Command.Add(string.Format("SC:{0:00}", int.Parse(stm)));
 
-                    stm = sample[Select_Col, 5].Value.ToString().Replace(".", "").Replace("s", "").Trim();
+                    stm = dGV_Set[Select_Col, 5].Value.ToString().Replace(".", "").Replace("s", "").Trim();
                     Set_Command.Add(string.Format("St:{0:00}", int.Parse(stm)));
 
-                    stm = sample[Select_Col, 6].Value.ToString().Replace(".", "").Replace("s", "").Trim();
+                    stm = dGV_Set[Select_Col, 6].Value.ToString().Replace(".", "").Replace("s", "").Trim();
                     Set_Command.Add(string.Format("Sr:{0:00}", int.Parse(stm)));
 
-                    stm = sample[Select_Col, 7].Value.ToString().Replace(".", "");
+                    stm = dGV_Set[Select_Col, 7].Value.ToString().Replace(".", "");
                     Set_Command.Add(string.Format("Sd:{0:00}", int.Parse(stm)));
 
-                    stm = sample[Select_Col, 8].Value.ToString().Replace(".", "");
+                    stm = dGV_Set[Select_Col, 8].Value.ToString().Replace(".", "");
                     Set_Command.Add(string.Format("SU:{0:0}", int.Parse(stm)));
 
-                    stm = sample[Select_Col, 9].Value.ToString().Replace(".", "");
+                    stm = dGV_Set[Select_Col, 9].Value.ToString().Replace(".", "");
                     if (stm == @"Lock")
                     {
                         Set_Command.Add("So:1");
@@ -2083,9 +2080,9 @@ namespace Counter_Display_BC2
                         Set_Command.Add("So:0");
                     }
 
-                    stm = sample[Select_Col, 10].Value.ToString().Replace(".", "").Replace("s", "").Trim();
+                    stm = dGV_Set[Select_Col, 10].Value.ToString().Replace(".", "").Replace("s", "").Trim();
                     Set_Command.Add(string.Format("SG:{0:00}", int.Parse(stm)));
-                    Cur_Cell_ReLease(sample);
+                    Cur_Cell_ReLease(dGV_Set);
 
                     if (Start_Pattern == 0)
                     {
@@ -2827,8 +2824,7 @@ namespace Counter_Display_BC2
             try
             {
                 NetworkStream ns = new NetworkStream(IO_Manage[n].sock);
-                byte[] binary = new byte[1024];
-                binary = frm_Main.tcp_enc.GetBytes(msg + "\n");
+                byte[] binary = frm_Main.tcp_enc.GetBytes(msg + "\n");
                 ns.Write(binary, 0, binary.Length);
                 ns.Flush();
             }

@@ -94,7 +94,6 @@ namespace WinForm_Class_BC2
 
         private void lbl_MouseLeave(object sender, EventArgs e)
         {
-            Label lb = sender as Label;
             Guide_Message("");
             this.Cursor = Cursors.Default;
         }
